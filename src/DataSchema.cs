@@ -61,6 +61,8 @@ namespace DesktopIconsLight.Model
             items.Clear();
             searchFiles(desktopPath, searchString);
             searchFiles(commonDesktopPath, searchString);
+            this.Clear();
+            this.AddRange(items);
             this.saveToFile();
             return this.Count > 0;
         }
@@ -95,10 +97,11 @@ namespace DesktopIconsLight.Model
                                 doRequest(it, callback);
                             }
                         }
-
-                        if(items.Count > 0)
-                            this.AddRange(items);
                     }
+
+                    foreach (string dir in Directory.EnumerateDirectories(path))
+                        if (checkPerm(dir, false))
+                            searchFiles(dir, pattern, hopInto + 1);
                 }
             }
             catch (Exception)
@@ -139,7 +142,7 @@ namespace DesktopIconsLight.Model
 
                 document.Load(stream);
                 document.Save(this.dataFile);
-                File.Encrypt(this.dataFile);
+                try { File.Encrypt(this.dataFile); } catch (NotSupportedException) { }
             }
 
             return false;
@@ -151,12 +154,12 @@ namespace DesktopIconsLight.Model
             {
                 XmlDocument document = new XmlDocument();
 
-                File.Decrypt(this.dataFile);
+                try { File.Decrypt(this.dataFile); } catch (NotSupportedException) { }
                 document.Load(this.dataFile);
 
                 XmlSerializer serializer = new XmlSerializer(typeof(ArrayList), new Type[] { typeof(Item) });
                 ArrayList newItems = (ArrayList)serializer.Deserialize(new StringReader(document.InnerXml));
-                File.Encrypt(this.dataFile);
+                try { File.Encrypt(this.dataFile); } catch (NotSupportedException) { }
 
                 this.validateItems(ref newItems);
 
@@ -165,7 +168,7 @@ namespace DesktopIconsLight.Model
             catch (Exception)
             {
                 if (File.Exists(this.dataFile))
-                    File.Decrypt(this.dataFile);
+                    try { File.Decrypt(this.dataFile); } catch (NotSupportedException) { }
             }
 
             return Count > 1;
@@ -187,11 +190,6 @@ namespace DesktopIconsLight.Model
                         change = true;
                         reValidate = true;
                         break;
-                    }
-
-                    if(items.Contains(tmp))
-                    {
-                        items.Remove(tmp);
                     }
                 }
             }
