@@ -72,7 +72,7 @@ namespace DesktopIconsLight.Model
         {
             callback = _callback;
         }
-        private void searchFiles(String path, string pattern= "*.*", decimal hopInto = 0)
+        private void searchFiles(String path, string pattern= "*.*", int hopInto = 0)
         {
             try
             {
