@@ -111,17 +111,17 @@ namespace DesktopIconsLight.Model
 
         static public bool checkPerm(string file, bool isFile = true)
         {
-            dynamic dvi;
+            FileSystemInfo info;
             if (isFile)
             {
-                dvi = new FileInfo(file);
+                info = new FileInfo(file);
             }
             else
             {
-                dvi = new DirectoryInfo(file);
+                info = new DirectoryInfo(file);
             }
 
-            if (dvi.Attributes != FileAttributes.Hidden)
+            if (info.Attributes != FileAttributes.Hidden)
                 return true;
 
             return false;
